@@ -451,6 +451,7 @@ public class HeroMouseLook : MonoBehaviour
 	private void UpdateTargetedObject()
 	{
 		GameObject objectInSight = null;
+		activeTriggers.RemoveAll(ait => ait.CanBeRemoved());
 		
 		if(activeTriggers.Count > 0) {
 			Ray ray = new Ray(transform.position, transform.eulerAngles); 

@@ -1,0 +1,5 @@
+/// <summary>
+/// Named only by the dialogue interfaces, which nothing implements yet.
+/// </summary>
+public class Emotion {
+}

@@ -1,0 +1,22 @@
+// Stand-in for the Unity engine: a screen rectangle, from the top left.
+using System;
+
+namespace UnityEngine {
+    public struct Rect {
+        public float x;
+        public float y;
+        public float width;
+        public float height;
+
+        public Rect(float x, float y, float width, float height) {
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
+        }
+
+        public bool Contains(Vector2 point) => point.x >= x && point.x < x + width && point.y >= y && point.y < y + height;
+
+        public override string ToString() => FormattableString.Invariant($"({x:F0}, {y:F0}, {width:F0}x{height:F0})");
+    }
+}

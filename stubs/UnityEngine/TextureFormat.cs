@@ -1,0 +1,4 @@
+// Stand-in for the Unity engine: texture pixel formats.
+namespace UnityEngine {
+    public enum TextureFormat { ARGB32 }
+}
