@@ -59,7 +59,13 @@ public class Program {
             case "set":
                 Component target = GameObject.Find(words[1]).GetComponent(words[2]);
                 FieldInfo field = target.GetType().GetField(words[3]);
-                field.SetValue(target, Convert.ChangeType(words[4], field.FieldType, CultureInfo.InvariantCulture));
+                PropertyInfo property = target.GetType().GetProperty(words[3]);
+                object value = Convert.ChangeType(words[4], field != null ? field.FieldType : property.PropertyType, CultureInfo.InvariantCulture);
+                if (field != null) {
+                    field.SetValue(target, value);
+                } else {
+                    property.SetValue(target, value);
+                }
                 break;
             case "screen":
                 GUI.drawn.ForEach(label => Console.WriteLine("screen: " + label));

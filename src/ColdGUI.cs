@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 
 /// <summary>
@@ -38,7 +39,7 @@ public class ColdGUI : MonoBehaviour {
             if (Input.GetMouseButtonUp(0)) {
                 helpDialog = null;
             }
-        } else if (GameTime.gameOver) {
+        } else if (GameTime.gameOver && !DialogueRunning()) {
             Pause.SetPaused(true);
             GUI.Label(new Rect(Screen.width / 2f - 50, Screen.height / 2f, 100, 20), "Game over");
         }
@@ -121,6 +122,10 @@ public class ColdGUI : MonoBehaviour {
         if (target != null) {
             clue.Position = target.position + slotInset;
         }
+    }
+
+    bool DialogueRunning() {
+        return Array.Exists((ActionRunner[])FindObjectsOfType(typeof(ActionRunner)), runner => !runner.CanStartDialogue(true));
     }
 
     SoundContainer Sounds() {

@@ -68,6 +68,7 @@ public class StoryTests {
         Assert.True(GameTime.pierTriggerActivated && Fired("Pier"));
         Play.Frames(2);
         Assert.Contains("Conrad: pier", Play.Shown());
+        Assert.DoesNotContain("Game over", Play.Shown());
         Play.Click();
         Play.Frames(2);
         Assert.Contains("Game over", Play.Shown());
