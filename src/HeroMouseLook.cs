@@ -384,7 +384,6 @@ public class HeroMouseLook : MonoBehaviour
 	 */
 	public void ActivateIntuition() 
 	{
-		GameTime.intUsed = true;
 		// Intuition cannot be restarted while active, and each use costs intuitionPerUse from the
 		// mind map.
 		if(!intuitionActive && mindMap.CanUseIntuition()) {

@@ -294,6 +294,11 @@ public class MindMap {
 		
 		clue.currentSlot = null;
 		theSlot.currentClue = null;
+		
+		if(theSlot.correctClue == clue) {
+			solvedClues-=1;
+			unSolvedClues = collectedClues.Count - solvedClues;
+		}
 
 		// Removing a clue from its slot refunds 0.05, half the cost of a wrong placement.
 		intuitionLeft += 0.05f;

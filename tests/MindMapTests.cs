@@ -38,6 +38,11 @@ public class MindMapTests {
         Assert.Equal(0.95f, map.intuitionLeft, 3);
         Assert.Null(Slot(map, "fullMoonVision").currentClue);
         Assert.Null(pier.currentSlot);
+
+        map.DisconnectClue(whales);
+        map.AddClueToSlot(whales, Slot(map, "whalesVision"));
+        Assert.Equal(1, map.solvedClues);
+        Assert.Equal(1, map.unSolvedClues);
     }
 
     [Fact]
