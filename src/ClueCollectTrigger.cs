@@ -60,8 +60,8 @@ public class ClueCollectTrigger : AbstractInteractionTrigger {
         mMap = GameObject.Find("Cold Blood GUI").GetComponent<ColdGUI>().GetMindMap();
 
         // Throws if no clue was found, including the branch that only logs an error.
-        clueTextureMaxHeight = ((Texture)clue.texture).height;
-        clueTextureMaxWidth = ((Texture)clue.texture).width;
+        clueTextureMaxHeight = clue.texture.height;
+        clueTextureMaxWidth = clue.texture.width;
         objectHighlighted = false;
     }
 
@@ -148,8 +148,8 @@ public class ClueCollectTrigger : AbstractInteractionTrigger {
         Debug.Log("ClueName =" + clueName);
         // Reloads the clue and its texture size, so this can be called after Start.
         clue = GameObject.Find("Cold Blood GUI").GetComponent<ColdGUI>().GetMindMap().GetClueWithID(clueName);
-        clueTextureMaxHeight = ((Texture)clue.texture).height;
-        clueTextureMaxWidth = ((Texture)clue.texture).width;
+        clueTextureMaxHeight = clue.texture.height;
+        clueTextureMaxWidth = clue.texture.width;
 
     }
 

@@ -13,7 +13,7 @@ public class GetOutOnTrigger : MonoBehaviour {
             GameTime.KickPlayerOut();
             // Turning the collider solid blocks the doorway after the kick-out instead of
             // destroying it.
-            base.gameObject.collider.isTrigger = false;
+            gameObject.collider.isTrigger = false;
         }
     }
 }

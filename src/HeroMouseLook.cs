@@ -226,7 +226,6 @@ public class HeroMouseLook : MonoBehaviour
 		// ray alone misses.
 		Collider[] cols = Physics.OverlapSphere(point, 0.1f);
 		foreach(Collider col in cols) {
-			var tag = col.tag;
 			if(col.gameObject.layer != LayerMask.NameToLayer("Character") && !col.isTrigger) {
 				return true;
 			}
@@ -453,7 +452,6 @@ public class HeroMouseLook : MonoBehaviour
 		activeTriggers.RemoveAll(ait => ait.CanBeRemoved());
 		
 		if(activeTriggers.Count > 0) {
-			Ray ray = new Ray(transform.position, transform.eulerAngles); 
 			float fromCenter = 0.0f;
 			
 			// Search for closest triggerable object in sight.

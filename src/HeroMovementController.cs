@@ -13,7 +13,7 @@ public class HeroMovementController : MonoBehaviour
 	void Start()
 	{
 		characterState = GetComponent<CharacterState>();
-		cameraScript = Camera.main.GetComponent<HeroMouseLook>() as HeroMouseLook;
+		cameraScript = Camera.main.GetComponent<HeroMouseLook>();
 		coldG = GameObject.Find("Cold Blood GUI").GetComponent<ColdGUI>();
 		motor = GetComponent(typeof(HeroCharacterMotor)) as HeroCharacterMotor;
 		

@@ -125,7 +125,7 @@ public class MindMap {
 			string tooltipPoo = node.Attributes["tTPookahatha"].Value;
 			
 			// -50 and -20, cause the map covers the slot markings, and it has to be done...
-			point = new Vector2((float)x - 50, (float)y - 20);
+			point = new Vector2(x - 50, y - 20);
 			if ( i < clueTexs.Count ) {
 				clueTex = clueTexs[i];
 			}

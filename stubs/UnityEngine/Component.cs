@@ -7,7 +7,6 @@ namespace UnityEngine {
         public Transform transform => gameObject.transform;
         public Renderer renderer => gameObject.renderer;
         public Collider collider => gameObject.collider;
-        public string tag => gameObject.tag;
 
         public override string name {
             get => gameObject.name;
