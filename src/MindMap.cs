@@ -41,12 +41,8 @@ public class MindMap {
 	public int unSolvedClues {get;set;}
 	
 	public MindMap() {
-		texFox = new Texture2D(4, 4, TextureFormat.ARGB32, false);
-		// Each texture assigned just before a load is replaced by the loaded asset.
 		texFox = (Texture2D)Resources.Load("fox01");
-		texInSlot = new Texture2D(4, 4, TextureFormat.ARGB32, false);
 		texInSlot = (Texture2D)Resources.Load("frog21");
-		texInSlot2 = new Texture2D(4, 4, TextureFormat.ARGB32, false);
 		texInSlot2 = (Texture2D)Resources.Load("frogok");
 		
 		slotTexs = new List<Texture2D>();
@@ -56,19 +52,16 @@ public class MindMap {
 		// Slot textures are resources "0" to "11", in groups of three per type: empty, wrong and
 		// correct.
 		for(int i = 0; i < 12; i++) {
-			slotTex = new Texture2D(128, 128, TextureFormat.ARGB32, false);
 			slotTex = (Texture2D)Resources.Load(i.ToString());
 			slotTexs.Add(slotTex);
 		}
 		// Clue textures are resources "30" to "65", 36 in all. A clue's texture is picked by its
 		// position in the file.
 		for(int i = 30; i < 66; i++) {
-			clueTex = new Texture2D(128, 128, TextureFormat.ARGB32, false);
 			clueTex = (Texture2D)Resources.Load(i.ToString());
 			clueTexs.Add(clueTex);
 		}
 		
-		orangeBorder = new Texture2D(4, 4, TextureFormat.ARGB32, false);
 		orangeBorder = (Texture2D)Resources.Load("orange");
 		
 		slots = new List<Slot>();

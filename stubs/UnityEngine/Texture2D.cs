@@ -4,11 +4,6 @@ using System.Buffers.Binary;
 
 namespace UnityEngine {
     public class Texture2D : Texture {
-        public Texture2D(int width, int height, TextureFormat format, bool mipmap) {
-            this.width = width;
-            this.height = height;
-        }
-
         internal Texture2D(byte[] png) {
             width = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(16));
             height = BinaryPrimitives.ReadInt32BigEndian(png.AsSpan(20));
