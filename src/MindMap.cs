@@ -102,7 +102,7 @@ public class MindMap {
 			Texture2D clueTex;
 			string id = node.Attributes["id"].Value;
 			
-			string name2 = node.Attributes["name"].Value;
+			string name = node.Attributes["name"].Value;
 			
 			// Int16.Parse throws on values outside -32768..32767 and on a missing attribute, which
 			// stops the whole load.
@@ -127,7 +127,7 @@ public class MindMap {
 				clueTex = clueTexs[0];
 			}
 			// New clues start at a random spot, x 400 to 500 and y 250 to 350.
-			Clue clue = new Clue(name2, id, clueTex, new Vector2(UnityEngine.Random.Range(400f, 500f),UnityEngine.Random.Range(250f, 350f)), type, tooltip, tooltipAn,tooltipCon,tooltipLuc,tooltipPoo);
+			Clue clue = new Clue(name, id, clueTex, new Vector2(UnityEngine.Random.Range(400f, 500f),UnityEngine.Random.Range(250f, 350f)), type, tooltip, tooltipAn,tooltipCon,tooltipLuc,tooltipPoo);
 			i++;
 			clues.Add(clue);
 

@@ -12,8 +12,8 @@ public class NightAction : MonoBehaviour, TimeOfDayListener {
     private CharacterState pcState;
     private MindMap map;
 
-    public static GameObject annaPillsX;
-    public static GameObject annaPillsTriggerX;
+    public static GameObject annaPills;
+    public static GameObject annaPillsTrigger;
 
     public static GameObject conPills;
     public static GameObject conPillsTrigger;
@@ -33,8 +33,8 @@ public class NightAction : MonoBehaviour, TimeOfDayListener {
 
         // Cached statically so the night handlers can hide these clue objects later; a missing
         // object stays null and the later ".active = false" throws.
-        annaPillsX = GameObject.Find("clueSleepingPillsAnnabelle");
-        annaPillsTriggerX = GameObject.Find("ClueCollectTrigger (cluesleepingpillsannabelle)");
+        annaPills = GameObject.Find("clueSleepingPillsAnnabelle");
+        annaPillsTrigger = GameObject.Find("ClueCollectTrigger (cluesleepingpillsannabelle)");
 
         conPills = GameObject.Find("clueSleepingPills");
         conPillsTrigger = GameObject.Find("ClueCollectTrigger (cluesleepingpills)");
@@ -104,25 +104,25 @@ public class NightAction : MonoBehaviour, TimeOfDayListener {
 
             // Scans every GameObject in the scene, so this is a full-scene pass done once on this
             // night only.
-            ArrayList fogc = new ArrayList(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)) as GameObject[]);
+            ArrayList allObjects = new ArrayList(UnityEngine.Object.FindObjectsOfType(typeof(GameObject)) as GameObject[]);
             ArrayList fog = new ArrayList();
 
-            foreach (GameObject goa in fogc) {
-                if (goa.name.ToLower().StartsWith("fogwa")) {
-                    fog.Add(goa);
+            foreach (GameObject go in allObjects) {
+                if (go.name.ToLower().StartsWith("fogwa")) {
+                    fog.Add(go);
                 }
             }
 
-            foreach (GameObject goa in fog) {
+            foreach (GameObject go in fog) {
                 // Only colliders on objects whose lowercase name starts with "fogwa" are removed;
                 // the objects themselves stay.
-                UnityEngine.Object.Destroy(goa.GetComponent("Collider"));
+                UnityEngine.Object.Destroy(go.GetComponent("Collider"));
             }
 
-            GameObject fogp = GameObject.Find("Fog");
+            GameObject fogParent = GameObject.Find("Fog");
             // Throws if no active object named "Fog" exists, since GameObject.Find skips inactive
             // objects.
-            fogp.SetActiveRecursively(false);
+            fogParent.SetActiveRecursively(false);
 
 
             GameObject conrad = CharacterManager.GetMajorNPC("Conrad");
@@ -160,10 +160,10 @@ public class NightAction : MonoBehaviour, TimeOfDayListener {
 
             //ACTIVATING CLUES RELATED TO NEXT DAY
 
-            annaPillsX.active = false;
+            annaPills.active = false;
             // Hides Annabelle's pills and their collect trigger so they cannot be picked up after
             // this night.
-            annaPillsTriggerX.active = false;
+            annaPillsTrigger.active = false;
         } else if (GameTime.GetDaysLeft() == 2) {
             CutScenePlayer.Play("night3");
 

@@ -15,13 +15,13 @@ public class PierOnTrigger : MonoBehaviour {
                 if(GameTime.isPookaFollowing || GameTime.isConradFollowing)  {
                     Debug.Log("pier trigger activated");
                     GameObject pook = CharacterManager.GetMajorNPC("Pookahatha");
-                    GameObject conra = CharacterManager.GetMajorNPC("Conrad");
+                    GameObject conrad = CharacterManager.GetMajorNPC("Conrad");
                     GameObject pc = CharacterManager.GetPC();
                     if (GameTime.isConradFollowing) {
                         Debug.Log("conradfollow branch");
                         GameTime.TeleportNPC("Conrad", "Waypoint: witnessPier");
-                        ActionRunner runner = conra.GetComponent<ActionRunner>();
-                        runner.ResetRoutine(new StartDialogueAction(conra, pc, "Conrad: pier", string.Empty), true);
+                        ActionRunner runner = conrad.GetComponent<ActionRunner>();
+                        runner.ResetRoutine(new StartDialogueAction(conrad, pc, "Conrad: pier", string.Empty), true);
                     } else if (GameTime.isPookaFollowing) {
                         Debug.Log("Pookafollow branch");
                         GameTime.TeleportNPC("Pookahatha", "Waypoint: witnessPier");
